@@ -167,11 +167,12 @@ namespace C7mStrings
                 {
                     aiData = Obfuscate(objDoc.OuterXml);
 
-                    // If the save fails, a critical message is raised, but the alarm-log entries
-                    // below are still written and the method still returns true.
+                    // If the save fails, a critical message is raised and the method returns false
+                    // without writing the alarm-log entries below.
                     if (!mobjDBIL.CedarDBConfig.SaveLookupValue3(mstrSiteID, ConfigTableEnum.LT_ConfigVol, "C5LOOKUP", cstrSecurityLevelSidsItemName, aiData, "", true, true))
                     {
                         RaiseMsg(C7mMsgs.MsgTypeEnum.gmeCrit, "Can't save XML [STR-0127]");
+                        return functionReturnValue;
                     }
 
 
@@ -181,7 +182,7 @@ namespace C7mStrings
                     mobjDBIL.CedarDBAlarms.WriteStrToAlarmLog(mstrSiteID, DateTime.Now, strComment, "SECURITY", AlarmSeverityEnum.SeverityMinor, "", "STR-0144");
                 }
                 // True means the method ran without an exception, whether or not anything changed.
-                // Invalid levels and exceptions return false.
+                // Invalid levels, failed saves and exceptions return false.
                 functionReturnValue = true;
             }
             catch (Exception ex)

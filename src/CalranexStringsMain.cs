@@ -75,14 +75,12 @@ namespace C7mStrings
 			string strChar = default;
 			int lngLastPeriod = default;
 			
-			// Placeholder text returned when the installer lookup yields a value but the release
-			// type matches none of the parsing branches.
+			// Placeholder text returned when the installer lookup yields a value that no parsing
+			// branch replaces; Short and Full get the "Release " prefix below.
 			switch (lngReleaseType)
 			{
 				case CedarReleaseEnum.CedarRelease_Short:
 				case CedarReleaseEnum.CedarRelease_Full:
-					strReturn = "Release ??";
-					break;
 				case CedarReleaseEnum.CedarRelease_FullNoPrefix:
 					strReturn = "??";
 					break;
@@ -135,6 +133,7 @@ namespace C7mStrings
 			switch (lngReleaseType)
 			{
 				case CedarReleaseEnum.CedarRelease_SupportFiles:
+				case CedarReleaseEnum.CedarRelease_Web:
 					strReturn = strNumber;
 					break;
 				case CedarReleaseEnum.CedarRelease_Short:
@@ -202,6 +201,42 @@ namespace C7mStrings
 				
 				return b;
 			}
+		}
+		
+		/// <summary>
+		/// Reads the "Dahs|" sections of Cedar5.INI in the Windows folder, one entry per section;
+		/// section and key names are compared without case, and no file gives an empty list.
+		/// </summary>
+		public static DahsIniEntries GetDahsIniEntries()
+		{
+			var objEntries = new DahsIniEntries();
+			DahsIniEntry objEntry = null;
+			string strFileName = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), DahsIniConstants.cstrCedarIniFileName);
+			int lngSectionLength = VB6Helpers.Len(DahsIniConstants.cstrIniFileSection_DahsX);
+			
+			if (!System.IO.File.Exists(strFileName))
+			{
+				return objEntries;
+			}
+			foreach (string strFileLine in System.IO.File.ReadAllLines(strFileName))
+			{
+				string strLine = VB6Helpers.Trim(strFileLine);
+				int lngEquals = strLine.IndexOf('=');
+				if (VB6Helpers.Left(strLine, 1) == "[")
+				{
+					string strSection = VB6Helpers.Trim(strLine.Trim('[', ']'));
+					objEntry = null;
+					if (VB6Helpers.StrComp(VB6Helpers.Left(strSection, lngSectionLength), DahsIniConstants.cstrIniFileSection_DahsX, Microsoft.VisualBasic.CompareMethod.Text) == 0)
+					{
+						objEntry = objEntries.Add(new DahsIniEntry { DahsID = int.Parse(VB6Helpers.Mid(strSection, lngSectionLength + 1)) });
+					}
+				}
+				else if (objEntry != null && lngEquals > 0 && VB6Helpers.StrComp(VB6Helpers.Trim(VB6Helpers.Left(strLine, lngEquals)), DahsIniConstants.cstrIniFileItem_RedundantDasRole, Microsoft.VisualBasic.CompareMethod.Text) == 0)
+				{
+					objEntry.RedundantDasRole = (RedundantDasRoleEnum)int.Parse(VB6Helpers.Mid(strLine, lngEquals + 2));
+				}
+			}
+			return objEntries;
 		}
 		
 		[Obsolete("Use C7mCommonUI.DasSelector.GetDahsIDFromUser instead.")]

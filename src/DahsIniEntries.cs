@@ -98,9 +98,7 @@ namespace C7mStrings
 			}
 			else
 			{
-				// Item(lngIndex1) treats the value as a DahsID, not a position, so this branch
-				// removes by key as well and throws when that ID is absent.
-				mcolData.Remove(Item(lngIndex1).DahsID);
+				mcolData.Remove(Item(lngIndex1, false).DahsID);
 			}
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]

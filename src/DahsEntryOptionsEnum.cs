@@ -1,0 +1,10 @@
+using CodeArchitects.VB6Library;
+
+namespace C7mStrings
+{
+	[VB6ObjectAttribute("C7mStrings.DahsEntryOptionsEnum")]
+	public enum DahsEntryOptionsEnum
+	{
+		IgnoreEntriesWithBlankConnStrings
+	}
+}
