@@ -1,13 +1,6 @@
 using System;
-using System.CodeDom.Compiler;
-using System.ComponentModel;
 using System.Xml;
-using System.Xml.XPath;
-using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
-using Strings = Microsoft.VisualBasic.Strings;
-using Constants = Microsoft.VisualBasic.Constants;
 using CodeArchitects.VB6Library;
 using C7mShared;
 using C7mDBIL;
