@@ -25,7 +25,7 @@ namespace C7mStrings
             XmlDocument objDoc = default;
             XmlNode objNewChildNode = default;
             string strExistingSidList = "";
-            string aiData = default;
+            string strStoredData = default;
             string strNewSidList = "";
             string uName;
 
@@ -80,10 +80,10 @@ namespace C7mStrings
 
                 strComment = VB6Helpers.Replace(strComment, "$username$", uName, 1, -1, CompareMethod.Binary);
 
-                aiData = VB6Helpers.Trim(VB6Helpers.CStr(UtilityFunctions.Nz_(mobjDBIL.CedarDBConfig.LookupCache.GetLookupRecord(mstrSiteID, ConfigTableEnum.LT_ConfigVol, "C5LOOKUP", cstrSecurityLevelSidsItemName, "").ItemValue)));
-                if (VB6Helpers.Len(aiData) != 0)
+                strStoredData = VB6Helpers.Trim(VB6Helpers.CStr(UtilityFunctions.Nz_(mobjDBIL.CedarDBConfig.LookupCache.GetLookupRecord(mstrSiteID, ConfigTableEnum.LT_ConfigVol, "C5LOOKUP", cstrSecurityLevelSidsItemName, "").ItemValue)));
+                if (VB6Helpers.Len(strStoredData) != 0)
                 {
-                    strXml = VB6Helpers.Trim(Deobfuscate(aiData));
+                    strXml = VB6Helpers.Trim(Deobfuscate(strStoredData));
                     objDoc = UtilityXMLDOMFunctions.ParseXmlDocument(this, strXml);
                     if (objDoc is null)
                         RaiseMsg(C7mMsgs.MsgTypeEnum.gmeCrit, "Can't parse XML [STR-0126]");
@@ -108,12 +108,12 @@ namespace C7mStrings
                 // An empty input string gives no non-empty entries, so the level is left with no
                 // accounts.
                 dynamic ids = VB6Helpers.Split(strSidList, ",", -1, CompareMethod.Binary);
-                int b = 0;
+                int i = 0;
                 if (ids != null && VB6Helpers.IsArray(ids))
                 {
-                    for (b = VB6Helpers.LBound(ids); b <= VB6Helpers.UBound(ids); b++)
+                    for (i = VB6Helpers.LBound(ids); i <= VB6Helpers.UBound(ids); i++)
                     {
-                        string sid = VB6Helpers.CStr(ids[b]);
+                        string sid = VB6Helpers.CStr(ids[i]);
                         // Empty entries from doubled or trailing commas, for example "A,,B,", are
                         // skipped. Duplicates are not skipped and each one gets its own element.
                         if (VB6Helpers.Len(sid) != 0)
@@ -158,11 +158,11 @@ namespace C7mStrings
 
                 if (bnChanged)
                 {
-                    aiData = Obfuscate(objDoc.OuterXml);
+                    strStoredData = Obfuscate(objDoc.OuterXml);
 
                     // If the save fails, a critical message is raised and the method returns false
                     // without writing the alarm-log entries below.
-                    if (!mobjDBIL.CedarDBConfig.SaveLookupValue3(mstrSiteID, ConfigTableEnum.LT_ConfigVol, "C5LOOKUP", cstrSecurityLevelSidsItemName, aiData, "", true, true))
+                    if (!mobjDBIL.CedarDBConfig.SaveLookupValue3(mstrSiteID, ConfigTableEnum.LT_ConfigVol, "C5LOOKUP", cstrSecurityLevelSidsItemName, strStoredData, "", true, true))
                     {
                         RaiseMsg(C7mMsgs.MsgTypeEnum.gmeCrit, "Can't save XML [STR-0127]");
                         return functionReturnValue;

@@ -193,13 +193,13 @@ namespace C7mStrings
 			{
 				// A value of exactly "1" under either HKLM or HKCU marks the machine; HKCU is read
 				// only when HKLM is not "1", and a missing value defaults to "0".
-				bool b = VB6Helpers.CBool(C7mShared.VBMigration.GetCUtilInstance().Registry.GetString("HKLM\\Software\\Calranex", "Factory", "0") == "1");
-				if (!b)
+				bool blnFactory = VB6Helpers.CBool(C7mShared.VBMigration.GetCUtilInstance().Registry.GetString("HKLM\\Software\\Calranex", "Factory", "0") == "1");
+				if (!blnFactory)
 				{
-					b = VB6Helpers.CBool(C7mShared.VBMigration.GetCUtilInstance().Registry.GetString("HKCU\\Software\\Calranex", "Factory", "0") == "1");
+					blnFactory = VB6Helpers.CBool(C7mShared.VBMigration.GetCUtilInstance().Registry.GetString("HKCU\\Software\\Calranex", "Factory", "0") == "1");
 				}
 				
-				return b;
+				return blnFactory;
 			}
 		}
 		

@@ -35,9 +35,9 @@ namespace C7mStrings
 			get
 			{
 				int lngCount = default;
-				foreach (DahsIniEntry mvarEntry in mcolData.Values)
+				foreach (DahsIniEntry objEntry in mcolData.Values)
 				{
-					if (mvarEntry.RedundantDasRole != RedundantDasRoleEnum.SecondaryDas)
+					if (objEntry.RedundantDasRole != RedundantDasRoleEnum.SecondaryDas)
 						++lngCount;
 				}
 				return lngCount;
