@@ -118,7 +118,6 @@ namespace C7mStrings
                         // skipped. Duplicates are not skipped and each one gets its own element.
                         if (VB6Helpers.Len(sid) != 0)
                         {
-                            string accountName = "";
                             // add new element
                             objNewChildNode = UtilityXMLDOMFunctions.CreateElement(objDoc.DocumentElement, strLevelNode, sid);
 
@@ -126,8 +125,7 @@ namespace C7mStrings
                             // other value is stored without a name attribute.
                             if (objNewChildNode is object && objAI != null && VB6Helpers.Left(sid, 2) == "S-")
                             {
-                                accountName = VB6Helpers.CStr(objAI.TranslateSidToAccountName(sid));
-                                UtilityXMLDOMFunctions.SetAttributeText(objNewChildNode, "name", accountName);
+                                UtilityXMLDOMFunctions.SetAttributeText(objNewChildNode, "name", VB6Helpers.CStr(objAI.TranslateSidToAccountName(sid)));
                             }
                         }
                     }

@@ -193,10 +193,10 @@ namespace C7mStrings
 			{
 				// A value of exactly "1" under either HKLM or HKCU marks the machine; HKCU is read
 				// only when HKLM is not "1", and a missing value defaults to "0".
-				bool blnFactory = VB6Helpers.CBool(C7mShared.VBMigration.GetCUtilInstance().Registry.GetString("HKLM\\Software\\Calranex", "Factory", "0") == "1");
+				bool blnFactory = C7mShared.VBMigration.GetCUtilInstance().Registry.GetString("HKLM\\Software\\Calranex", "Factory", "0") == "1";
 				if (!blnFactory)
 				{
-					blnFactory = VB6Helpers.CBool(C7mShared.VBMigration.GetCUtilInstance().Registry.GetString("HKCU\\Software\\Calranex", "Factory", "0") == "1");
+					blnFactory = C7mShared.VBMigration.GetCUtilInstance().Registry.GetString("HKCU\\Software\\Calranex", "Factory", "0") == "1";
 				}
 				
 				return blnFactory;

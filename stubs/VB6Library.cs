@@ -37,8 +37,6 @@ namespace CodeArchitects.VB6Library
 
 		public static string CStr(object varValue) => Conversions.ToString(varValue);
 
-		public static bool CBool(object varValue) => Conversions.ToBoolean(varValue);
-
 		public static int Len(string strValue) => Strings.Len(strValue);
 
 		public static string Left(string strValue, int lngLength) => Strings.Left(strValue, lngLength);
